@@ -319,7 +319,7 @@ namespace Yanma
             if ((effect & DragDropEffects.Move) == DragDropEffects.Move)
             {
                 // 移動の場合は元のノードを削除
-                tree.Nodes.Remove((ChiTreeNode)e.Item);
+                ((ChiTreeNode)e.Item).Remove();
             }
         }
 
@@ -889,13 +889,13 @@ namespace Yanma
         // [ContextMenu]フォルダ、ファイル、入力なし、の情報表示
         private void contextMenuStripNode_Opening(object sender, CancelEventArgs e)
         {
-            // With nothing selected the whole menu is disabled. This state persists, because the
-            // other path never turns Enabled back on.
+            // With nothing selected the whole menu is disabled; a selected node enables it again.
             if (this.treeView.SelectedNode == null)
             {
                 this.contextMenuStripNode.Enabled = false;
                 return;
             }
+            this.contextMenuStripNode.Enabled = true;
 
             // 変数初期化
             ChiTreeNode node = (ChiTreeNode)this.treeView.SelectedNode;
