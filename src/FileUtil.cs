@@ -49,6 +49,8 @@ namespace Yanma
             if (destinationDirectory.Exists == false)
             {
                 destinationDirectory.Create();
+                // 作成後の状態を読み直す（Monoは作成前の「存在しない」状態を覚えている）
+                destinationDirectory.Refresh();
                 destinationDirectory.Attributes = sourceDirectory.Attributes;
             }
 
