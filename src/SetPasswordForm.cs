@@ -27,8 +27,9 @@ namespace Yanma
             if (!this.textPassword.Text.Equals(this.textPasswordConfirm.Text))
             {
                 MessageBox.Show(Properties.Resources.SETPASSWORD_ERROR_MESSAGE_COMPARE_FAILED, Properties.Resources.DIALOG_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                this.DialogResult = DialogResult.None;
+                return;
             }
+            this.DialogResult = DialogResult.OK;
         }
     }
 }
