@@ -1,0 +1,206 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Yanma.Tests
+{
+    /// <summary>New folder, rename, delete, cut / copy / paste, drag and drop and refresh in the tree.</summary>
+    public class TreeTests
+    {
+        /// <summary>Raises one of the tree's own events (OnAfterLabelEdit, OnDragDrop, ...).</summary>
+        static void Raise(TreeView tree, string onEvent, object args)
+        {
+            typeof(TreeView).GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new[] { args });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void NewFolderTakesTheTypedNameAndRefusesAnExistingOne()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("a.txt", "a");
+                memo.Start();
+                memo.Select("a.txt");
+                string offered = null;
+                Ui.Answer(f => { offered = Ui.Find<TextBox>(f, "textFolderName").Text; Ui.Fill("textFolderName", "notes")(f); });
+
+                memo.TreeKey(Keys.Control | Keys.O);
+
+                Assert.True(Ui.AllAnswered());
+                Assert.Equal(Properties.Resources.INPUT_FOLDERNAME_DIALOG_DEFAULT_FOLDER_NAME, offered);
+                Assert.True(Directory.Exists(Path.Combine(memo.Memo, "notes")));
+                Assert.Equal(ChiTreeNode.NodeType.Folder, memo.Node("notes").NODETYPE);
+
+                List<string> texts = new List<string>();
+                Ui.Answer(Ui.Fill("textFolderName", "notes"), Ui.MessageBox(DialogResult.OK, texts));
+                memo.TreeKey(Keys.Control | Keys.O);
+                Assert.True(Ui.AllAnswered());
+                Assert.Contains(Properties.Resources.MAIN_ERROR_MESSAGE_CREATE_SAME_FOLDER, texts[0]);
+            }
+        }
+
+        [Fact]
+        public void RenameMovesTheFileAndRefusesASiblingsName()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("a.txt", "a");
+                memo.Write("b.txt", "b");
+                memo.Start();
+                ChiTreeNode node = memo.Select("a.txt");
+                memo.TreeKey(Keys.F2);
+                Assert.True(node.IsEditing);
+                node.EndEdit(true);
+
+                Raise(memo.Tree, "OnAfterLabelEdit", new NodeLabelEditEventArgs(node, "c"));
+                Assert.True(File.Exists(Path.Combine(memo.Memo, "c.txt")));
+                Assert.Equal(Path.Combine(memo.Memo, "c.txt"), node.FILEPATH);
+
+                List<string> texts = new List<string>();
+                Ui.Answer(Ui.MessageBox(DialogResult.OK, texts));
+                NodeLabelEditEventArgs clash = new NodeLabelEditEventArgs(node, "b");
+                Raise(memo.Tree, "OnAfterLabelEdit", clash);
+                Assert.True(Ui.AllAnswered());
+                Assert.True(clash.CancelEdit);
+                Assert.True(File.Exists(Path.Combine(memo.Memo, "c.txt")));
+                Assert.Contains(Properties.Resources.MAIN_ERROR_MESSAGE_RENAME_SAMENAME, texts[0]);
+            }
+        }
+
+        [Fact]
+        public void DeleteRemovesAFileOrAWholeFolderAfterConfirmation()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("a.txt", "a");
+                memo.Write("sub/deep/b.txt", "b");
+                memo.Start();
+
+                memo.Select("a.txt");
+                Ui.Answer(Ui.MessageBox(DialogResult.No));
+                memo.TreeKey(Keys.Delete);
+                Assert.True(File.Exists(Path.Combine(memo.Memo, "a.txt")));
+
+                Ui.Answer(Ui.MessageBox(DialogResult.Yes));
+                memo.TreeKey(Keys.Delete);
+                Assert.False(File.Exists(Path.Combine(memo.Memo, "a.txt")));
+                Assert.Null(memo.Node("a.txt"));
+
+                memo.Select("sub");
+                Ui.Answer(Ui.MessageBox(DialogResult.Yes));
+                memo.TreeKey(Keys.Delete);
+                Assert.True(Ui.AllAnswered());
+                Assert.False(Directory.Exists(Path.Combine(memo.Memo, "sub")));
+                Assert.Null(memo.Node("sub"));
+            }
+        }
+
+        [Fact]
+        public void CutCopyAndPasteMoveAndCopyWithNumberedNamesOnClashes()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("a.txt", "a");
+                memo.Write("dir/x.txt", "x");
+                memo.Write("to/a.txt", "old");
+                memo.Start();
+
+                memo.Select("a.txt");
+                memo.TreeKey(Keys.Control | Keys.X);
+                memo.Select("to/a.txt");
+                memo.TreeKey(Keys.Control | Keys.V);
+                Assert.False(File.Exists(Path.Combine(memo.Memo, "a.txt")));
+                Assert.Equal("a", File.ReadAllText(Path.Combine(memo.Memo, "to", "a(1).txt")));
+                Assert.Null(memo.Node("a.txt"));
+                Assert.NotNull(memo.Node("to/a(1).txt"));
+
+                memo.Select("dir");
+                memo.TreeKey(Keys.Control | Keys.C);
+                memo.Select("");
+                memo.TreeKey(Keys.Control | Keys.V);
+                Assert.Equal("x", File.ReadAllText(Path.Combine(memo.Memo, "dir(1)", "x.txt")));
+                Assert.NotNull(memo.Node("dir(1)/x.txt"));
+                Assert.True(File.Exists(Path.Combine(memo.Memo, "dir", "x.txt")));
+
+                memo.Select("dir");
+                memo.TreeKey(Keys.Control | Keys.C);
+                memo.TreeKey(Keys.Escape);
+                memo.Select("to");
+                memo.TreeKey(Keys.Control | Keys.V);
+                Assert.False(Directory.Exists(Path.Combine(memo.Memo, "to", "dir")));
+            }
+        }
+
+        [Fact]
+        public void DroppingANodeMovesItAndCtrlCopiesIt()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("a.txt", "a");
+                memo.Write("b.txt", "b");
+                Directory.CreateDirectory(Path.Combine(memo.Memo, "to"));
+                memo.Start();
+                ChiTreeNode target = memo.Node("to");
+                Point over = memo.Tree.PointToScreen(new Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+
+                foreach (string name in new[] { "a.txt", "b.txt" })
+                {
+                    int keyState = name == "a.txt" ? 8 : 0;
+                    DataObject data = new DataObject(memo.Node(name));
+                    DragEventArgs drag = new DragEventArgs(data, keyState, over.X, over.Y, DragDropEffects.All, DragDropEffects.None);
+                    Raise(memo.Tree, "OnDragOver", drag);
+                    Raise(memo.Tree, "OnDragDrop", drag);
+                }
+
+                Assert.True(File.Exists(Path.Combine(memo.Memo, "a.txt")));
+                Assert.True(File.Exists(Path.Combine(memo.Memo, "to", "a.txt")));
+                Assert.True(File.Exists(Path.Combine(memo.Memo, "to", "b.txt")));
+                Assert.False(File.Exists(Path.Combine(memo.Memo, "b.txt")));
+                Assert.Equal(new[] { "a", "b" }, target.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        [Fact]
+        public void NodeMenuIsDisabledOnlyWhileNothingIsSelected()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("a.txt", "a");
+                memo.Start();
+                ContextMenuStrip menu = Ui.Field<ContextMenuStrip>(memo.Form, "contextMenuStripNode");
+                MethodInfo opening = typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                memo.Tree.SelectedNode = null;
+                opening.Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+                Assert.False(menu.Enabled);
+
+                memo.Select("a.txt");
+                opening.Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+                Assert.True(menu.Enabled);
+                Assert.True(Ui.Field<ToolStripItem>(memo.Form, "ToolStripMenuItem_Encrypt").Enabled);
+            }
+        }
+
+        [Fact]
+        public void RefreshReloadsAFolderFromDisk()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("sub/a.txt", "a");
+                memo.Start();
+                File.Delete(Path.Combine(memo.Memo, "sub", "a.txt"));
+                memo.Write("sub/new.txt", "n");
+
+                memo.Select("sub");
+                memo.TreeKey(Keys.F5);
+
+                Assert.Equal(new[] { "new" }, memo.Node("sub").Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+    }
+}
