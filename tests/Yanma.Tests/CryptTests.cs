@@ -19,6 +19,23 @@ namespace Yanma.Tests
             return crypt;
         }
 
+        /// <summary>Writes an encrypted memo under the password "pw".</summary>
+        internal static string WriteCrypt(MemoFixture memo, string relativePath, byte[] data)
+        {
+            string path = Path.Combine(memo.Memo, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            Crypt("pw").EncryptAndStore(data, data.Length, path);
+            return path;
+        }
+
+        /// <summary>Selects an encrypted memo and opens it with Enter, typing "pw".</summary>
+        static void Open(MemoFixture memo, string relativePath)
+        {
+            memo.Select(relativePath);
+            Ui.Answer(Ui.Fill("textPassword", "pw"));
+            memo.TreeKey(Keys.Enter);
+        }
+
         static string Decrypted(string path, string password)
         {
             return Encoding.UTF8.GetString(Crypt(password).LoadAndDecrypt(path));
@@ -61,9 +78,7 @@ namespace Yanma.Tests
         {
             using (MemoFixture memo = new MemoFixture())
             {
-                string path = Path.Combine(memo.Memo, "c.chi");
-                byte[] data = Encoding.UTF8.GetBytes("hidden");
-                Crypt("pw").EncryptAndStore(data, data.Length, path);
+                string path = WriteCrypt(memo, "c.chi", Encoding.UTF8.GetBytes("hidden"));
                 memo.Start();
                 memo.Select("c.chi");
                 Assert.Equal("", memo.Editor.Text);
@@ -86,8 +101,7 @@ namespace Yanma.Tests
             using (MemoFixture memo = new MemoFixture())
             {
                 byte[] data = new byte[] { 0x82, 0xa0, 0x0d, 0x0a, 0x41 };
-                string path = Path.Combine(memo.Memo, "c.chi");
-                Crypt("pw").EncryptAndStore(data, data.Length, path);
+                string path = WriteCrypt(memo, "c.chi", data);
                 memo.Start();
                 ChiTreeNode node = memo.Select("c.chi");
 
@@ -107,14 +121,10 @@ namespace Yanma.Tests
         {
             using (MemoFixture memo = new MemoFixture())
             {
-                string path = Path.Combine(memo.Memo, "c.chi");
-                byte[] data = Encoding.UTF8.GetBytes("kept");
-                Crypt("pw").EncryptAndStore(data, data.Length, path);
+                string path = WriteCrypt(memo, "c.chi", Encoding.UTF8.GetBytes("kept"));
                 Settings.Instance.PasswordKeepingTime = 1;
                 memo.Start();
-                memo.Select("c.chi");
-                Ui.Answer(Ui.Fill("textPassword", "pw"));
-                memo.TreeKey(Keys.Enter);
+                Open(memo, "c.chi");
                 memo.Editor.SelectionStart = memo.Editor.TextLength;
                 memo.Type(" unsaved");
 
@@ -138,13 +148,9 @@ namespace Yanma.Tests
         {
             using (MemoFixture memo = new MemoFixture())
             {
-                string path = Path.Combine(memo.Memo, "c.chi");
-                byte[] data = Encoding.UTF8.GetBytes("x");
-                Crypt("pw").EncryptAndStore(data, data.Length, path);
+                WriteCrypt(memo, "c.chi", Encoding.UTF8.GetBytes("x"));
                 memo.Start();
-                memo.Select("c.chi");
-                Ui.Answer(Ui.Fill("textPassword", "pw"));
-                memo.TreeKey(Keys.Enter);
+                Open(memo, "c.chi");
                 CryptManagerDesktop crypt = Ui.Field<CryptManagerDesktop>(memo.Form, "crypt");
                 Assert.True(crypt.PASSWORD);
 

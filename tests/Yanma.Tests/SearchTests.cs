@@ -19,10 +19,7 @@ namespace Yanma.Tests
             memo.Write("sub/b.txt", "Apple pie");
             memo.Write("sub/apple.txt", "no fruit here");
             memo.Write("d.txt", "nothing");
-            CryptManagerDesktop crypt = new CryptManagerDesktop();
-            crypt.SetPasswrod("pw");
-            byte[] data = Encoding.UTF8.GetBytes("apple secret");
-            crypt.EncryptAndStore(data, data.Length, Path.Combine(memo.Memo, "sub", "c.chi"));
+            CryptTests.WriteCrypt(memo, "sub/c.chi", Encoding.UTF8.GetBytes("apple secret"));
             return memo;
         }
 
