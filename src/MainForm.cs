@@ -329,7 +329,8 @@ namespace Yanma
             if (e.Data.GetDataPresent(typeof(ChiTreeNode)))
             {
                 // Ctrlキーが押されていればコピー
-                if ((e.KeyState & 8) == 8 && (e.AllowedEffect & DragDropEffects.Copy) == DragDropEffects.Copy)
+                // (Mono's drag events carry no key state, so the keyboard is asked as well.)
+                if (((e.KeyState & 8) == 8 || Control.ModifierKeys == Keys.Control) && (e.AllowedEffect & DragDropEffects.Copy) == DragDropEffects.Copy)
                 {
                     e.Effect = DragDropEffects.Copy;
                 }
