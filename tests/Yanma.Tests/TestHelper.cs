@@ -88,9 +88,8 @@ namespace Yanma.Tests
         /// <summary>The tree node of a path below the memo folder ("" is the root).</summary>
         public ChiTreeNode Node(string relativePath)
         {
-            string path = relativePath.Length == 0 ? this.Memo : Path.Combine(this.Memo, relativePath);
-            if (path == this.Memo) return this.Tree.Root;
-            return ChiTreeNode.SelectTargetNodeFromFilePath(path, this.Tree.Root);
+            if (relativePath.Length == 0) return this.Tree.Root;
+            return ChiTreeNode.SelectTargetNodeFromFilePath(Path.Combine(this.Memo, relativePath), this.Tree.Root);
         }
 
         /// <summary>Selects a node the way a click does.</summary>
@@ -111,7 +110,6 @@ namespace Yanma.Tests
         public void Type(string text)
         {
             this.Editor.SelectedText = text;
-            this.Editor.Modified = true;
         }
     }
 
