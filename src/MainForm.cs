@@ -253,6 +253,8 @@ namespace Yanma
         // ラベル編集前
         private void treeView_BeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
+            // The root cannot be renamed, as in the context menu.
+            e.CancelEdit = e.Node.Parent == null;
         }
 
         // ラベル編集後（ファイル・フォルダ名の変更）
@@ -280,6 +282,7 @@ namespace Yanma
             }
 
             ChiTreeNode node = (ChiTreeNode)e.Node;
+            string pathFrom = node.FILEPATH;
             string pathTo = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(node.FILEPATH), e.Label + System.IO.Path.GetExtension(node.FILEPATH));
             try
             {
@@ -305,6 +308,10 @@ namespace Yanma
             node.Text = System.IO.Path.GetFileNameWithoutExtension(pathTo);
             node.Name = pathTo;
             node.FILEPATH = pathTo;
+            // A renamed folder (the node being edited is the selected one) reloads its children
+            // under the new path, and an open memo inside it moves to its new node.
+            this.NodeUpdate();
+            this.RelinkCurrentNode(pathFrom, pathTo);
         }
 
         // ドラッグ開始
@@ -1572,7 +1579,8 @@ namespace Yanma
         {
             // 変数初期化
             ChiTreeNode node = (ChiTreeNode)this.treeView.SelectedNode;
-            if (node != null)
+            // The root (the memo folder itself) is never deleted, as in the context menu.
+            if (node != null && node.Parent != null)
             {
                 // ファイル（フォルダ）削除
                 string strMessage = (node.NODETYPE == ChiTreeNode.NodeType.File) ? Properties.Resources.MAIN_CONFIRM_MESSAGE_DELETE_FILE : Properties.Resources.MAIN_CONFIRM_MESSAGE_DELETE_FOLDER;
@@ -1623,6 +1631,12 @@ namespace Yanma
 
                 // 変数初期化
                 ChiTreeNode nodeTo = (ChiTreeNode)this.treeView.SelectedNode;
+                // A folder is never pasted into itself or below itself, as ChiTreeNode.IsDrop refuses
+                // such a drop.
+                if (nodeTo == this.OPERATE_NODE || ChiTreeNode.IsChildNode(this.OPERATE_NODE, nodeTo))
+                {
+                    return null;
+                }
 
                 if (this.OPERATE_NODE.NODETYPE == ChiTreeNode.NodeType.File)
                 {
@@ -1697,6 +1711,7 @@ namespace Yanma
                 // 作業ノードのクリア
                 if (this.OPERATE_MODE == FileOperateMode.Move)
                 {
+                    this.RelinkCurrentNode(this.OPERATE_NODE.FILEPATH, nodePaste.FILEPATH);
                     this.OPERATE_NODE.Remove();
                 }
                 this.OPERATE_NODE = null;
@@ -1705,12 +1720,24 @@ namespace Yanma
             return nodePaste;
         }
 
+        // 編集中のメモ（またはそれを含むフォルダ）が移ったら、移った先のノードで編集を続ける
+        private void RelinkCurrentNode(string pathFrom, string pathTo)
+        {
+            char separator = System.IO.Path.DirectorySeparatorChar;
+            if (this.CURRENT_NODE != null && (this.CURRENT_NODE.FILEPATH + separator).StartsWith(pathFrom + separator, StringComparison.Ordinal))
+            {
+                // The field is set directly, so Save keeps the state that the unsaved text gave it.
+                this._nodeCurrent = ChiTreeNode.SelectTargetNodeFromFilePath(pathTo + this.CURRENT_NODE.FILEPATH.Substring(pathFrom.Length), this.treeView.Root);
+            }
+        }
+
         // ノード暗号化
         public void NodeEncrypt()
         {
             // 変数初期化
             ChiTreeNode node = (ChiTreeNode)this.treeView.SelectedNode;
-            if (node != null && node.NODETYPE == ChiTreeNode.NodeType.File)
+            // Only plain memos are encrypted, as in the context menu.
+            if (node != null && node.NODETYPE == ChiTreeNode.NodeType.File && node.FILETYPE == ChiTreeNode.FileType.Plain)
             {
                 byte[] srcData = null;
                 // ファイルを取得
@@ -1756,6 +1783,8 @@ namespace Yanma
                                 return;
                             }
                         }
+                        // The keep time starts once the new password has been accepted.
+                        this.RefreshTimer();
                     }
 
                     // The encrypted data overwrites the plain file at its current path first, and

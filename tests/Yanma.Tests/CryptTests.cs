@@ -74,6 +74,22 @@ namespace Yanma.Tests
         }
 
         [Fact]
+        public void CtrlEOnAnEncryptedMemoDoesNothing()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                string path = WriteCrypt(memo, "c.chi", Encoding.UTF8.GetBytes("once"));
+                memo.Start();
+                Open(memo, "c.chi");
+
+                memo.TreeKey(Keys.Control | Keys.E);
+
+                Assert.Equal("once", Decrypted(path, "pw"));
+                Assert.Equal(path, memo.Node("c.chi").FILEPATH);
+            }
+        }
+
+        [Fact]
         public void EncryptedMemoOpensAfterTheRightPasswordAndSavesEncrypted()
         {
             using (MemoFixture memo = new MemoFixture())
@@ -140,6 +156,31 @@ namespace Yanma.Tests
                 Assert.Equal("kept unsaved", Decrypted(Path.Combine(memo.Memo, "c(1).chi"), "pw"));
                 Thread.Sleep(100);
                 Assert.False(Ui.Field<CryptManagerDesktop>(memo.Form, "crypt").PASSWORD);
+            }
+        }
+
+        [Fact]
+        public void APasswordSetWhileEncryptingIsForgottenAfterTheKeepTime()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("one.txt", "1");
+                Settings.Instance.PasswordKeepingTime = 1;
+                memo.Start();
+                memo.Select("one.txt");
+                Ui.Answer(Ui.Fill("textPassword", "k1", "textPasswordConfirm", "k1"));
+                memo.TreeKey(Keys.Control | Keys.E);
+                Assert.True(Ui.AllAnswered());
+                CryptManagerDesktop crypt = Ui.Field<CryptManagerDesktop>(memo.Form, "crypt");
+                Assert.True(crypt.PASSWORD);
+
+                for (int i = 0; i < 60 && crypt.PASSWORD; i++)
+                {
+                    Thread.Sleep(50);
+                    Application.DoEvents();
+                }
+
+                Assert.False(crypt.PASSWORD);
             }
         }
 

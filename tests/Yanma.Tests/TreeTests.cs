@@ -73,6 +73,26 @@ namespace Yanma.Tests
         }
 
         [Fact]
+        public void RenamingAFolderGivesEveryMemoUnderItTheNewPath()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("docs/inner.txt", "inner");
+                memo.Start();
+                memo.Select("docs/inner.txt");
+                ChiTreeNode folder = memo.Select("docs");
+
+                Raise(memo.Tree, "OnAfterLabelEdit", new NodeLabelEditEventArgs(folder, "notes"));
+
+                Assert.Same(memo.Node("notes/inner.txt"), memo.Form.CURRENT_NODE);
+                memo.Type("edited ");
+                memo.EditorKey(Keys.Control | Keys.S);
+                Assert.Equal("edited inner", File.ReadAllText(Path.Combine(memo.Memo, "notes", "inner.txt")));
+                Assert.False(Directory.Exists(Path.Combine(memo.Memo, "docs")));
+            }
+        }
+
+        [Fact]
         public void DeleteRemovesAFileOrAWholeFolderAfterConfirmation()
         {
             using (MemoFixture memo = new MemoFixture())
@@ -97,6 +117,25 @@ namespace Yanma.Tests
                 Assert.True(Ui.AllAnswered());
                 Assert.False(Directory.Exists(Path.Combine(memo.Memo, "sub")));
                 Assert.Null(memo.Node("sub"));
+            }
+        }
+
+        [Fact]
+        public void DeleteAndF2DoNothingOnTheRoot()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("a.txt", "a");
+                memo.Start();
+                ChiTreeNode root = memo.Select("");
+
+                Ui.Answer(Ui.MessageBox(DialogResult.Yes));
+                memo.TreeKey(Keys.Delete);
+                Assert.False(Ui.AllAnswered());
+                Assert.True(File.Exists(Path.Combine(memo.Memo, "a.txt")));
+
+                memo.TreeKey(Keys.F2);
+                Assert.False(root.IsEditing);
             }
         }
 
@@ -133,6 +172,56 @@ namespace Yanma.Tests
                 memo.Select("to");
                 memo.TreeKey(Keys.Control | Keys.V);
                 Assert.False(Directory.Exists(Path.Combine(memo.Memo, "to", "dir")));
+            }
+        }
+
+        [Fact]
+        public void CutAndPasteOfTheOpenMemoOrItsFolderKeepsTheEditorOnTheMovedMemo()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("top.txt", "top");
+                Directory.CreateDirectory(Path.Combine(memo.Memo, "box2"));
+                Directory.CreateDirectory(Path.Combine(memo.Memo, "box3"));
+                memo.Start();
+                memo.Select("top.txt");
+                memo.TreeKey(Keys.Control | Keys.X);
+                memo.Select("box2");
+                memo.TreeKey(Keys.Control | Keys.V);
+                memo.Type("1 ");
+                memo.EditorKey(Keys.Control | Keys.S);
+                Assert.Equal("1 top", File.ReadAllText(Path.Combine(memo.Memo, "box2", "top.txt")));
+                Assert.False(File.Exists(Path.Combine(memo.Memo, "top.txt")));
+
+                memo.Select("box2");
+                memo.TreeKey(Keys.Control | Keys.X);
+                memo.Select("box3");
+                memo.TreeKey(Keys.Control | Keys.V);
+                memo.Type("2 ");
+                memo.EditorKey(Keys.Control | Keys.S);
+                Assert.Equal("1 2 top", File.ReadAllText(Path.Combine(memo.Memo, "box3", "box2", "top.txt")));
+                Assert.False(Directory.Exists(Path.Combine(memo.Memo, "box2")));
+            }
+        }
+
+        [Fact]
+        public void PastingAFolderIntoItselfOrBelowItIsRefused()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("box/sub/a.txt", "a");
+                memo.Start();
+                memo.Select("box");
+                memo.TreeKey(Keys.Control | Keys.C);
+                memo.TreeKey(Keys.Control | Keys.V);
+                memo.Select("box/sub");
+                memo.TreeKey(Keys.Control | Keys.V);
+                Assert.Equal(new[] { "sub" }, Directory.GetFileSystemEntries(Path.Combine(memo.Memo, "box")).Select(Path.GetFileName));
+                Assert.Equal(new[] { "a.txt" }, Directory.GetFileSystemEntries(Path.Combine(memo.Memo, "box", "sub")).Select(Path.GetFileName));
+
+                memo.Select("");
+                memo.TreeKey(Keys.Control | Keys.V);
+                Assert.True(File.Exists(Path.Combine(memo.Memo, "box(1)", "sub", "a.txt")));
             }
         }
 
