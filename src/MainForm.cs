@@ -471,6 +471,12 @@ namespace Yanma
                 }
             }
 
+            // 移動なら、編集中のメモは移った先のノードで続ける
+            if (e.Effect == DragDropEffects.Move)
+            {
+                this.RelinkCurrentNode(nodeSource.FILEPATH, nodeNew.FILEPATH);
+            }
+
             // The target is expanded and the new node selected so the result of the drop is
             // visible.
             nodeTarget.Expand();

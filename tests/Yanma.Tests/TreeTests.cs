@@ -18,6 +18,16 @@ namespace Yanma.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Drags a node onto a target through the tree's DragOver and DragDrop (keyState 8 holds Ctrl).</summary>
+        static void Drop(MemoFixture memo, string source, string target, int keyState)
+        {
+            ChiTreeNode nodeTarget = memo.Node(target);
+            Point over = memo.Tree.PointToScreen(new Point(nodeTarget.Bounds.X + 2, nodeTarget.Bounds.Y + 2));
+            DragEventArgs drag = new DragEventArgs(new DataObject(memo.Node(source)), keyState, over.X, over.Y, DragDropEffects.All, DragDropEffects.None);
+            Raise(memo.Tree, "OnDragOver", drag);
+            Raise(memo.Tree, "OnDragDrop", drag);
+        }
+
         [Fact]
         public void NewFolderTakesTheTypedNameAndRefusesAnExistingOne()
         {
@@ -234,23 +244,40 @@ namespace Yanma.Tests
                 memo.Write("b.txt", "b");
                 Directory.CreateDirectory(Path.Combine(memo.Memo, "to"));
                 memo.Start();
-                ChiTreeNode target = memo.Node("to");
-                Point over = memo.Tree.PointToScreen(new Point(target.Bounds.X + 2, target.Bounds.Y + 2));
-
-                foreach (string name in new[] { "a.txt", "b.txt" })
-                {
-                    int keyState = name == "a.txt" ? 8 : 0;
-                    DataObject data = new DataObject(memo.Node(name));
-                    DragEventArgs drag = new DragEventArgs(data, keyState, over.X, over.Y, DragDropEffects.All, DragDropEffects.None);
-                    Raise(memo.Tree, "OnDragOver", drag);
-                    Raise(memo.Tree, "OnDragDrop", drag);
-                }
+                Drop(memo, "a.txt", "to", 8);
+                Drop(memo, "b.txt", "to", 0);
 
                 Assert.True(File.Exists(Path.Combine(memo.Memo, "a.txt")));
                 Assert.True(File.Exists(Path.Combine(memo.Memo, "to", "a.txt")));
                 Assert.True(File.Exists(Path.Combine(memo.Memo, "to", "b.txt")));
                 Assert.False(File.Exists(Path.Combine(memo.Memo, "b.txt")));
-                Assert.Equal(new[] { "a", "b" }, target.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "a", "b" }, memo.Node("to").Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        [Fact]
+        public void DroppingTheOpenMemoOrItsFolderKeepsTheEditOnTheMovedMemo()
+        {
+            using (MemoFixture memo = new MemoFixture())
+            {
+                memo.Write("top.txt", "top");
+                Directory.CreateDirectory(Path.Combine(memo.Memo, "box2"));
+                Directory.CreateDirectory(Path.Combine(memo.Memo, "box3"));
+                memo.Start();
+                memo.Select("top.txt");
+                memo.Type("1 ");
+                Ui.Answer(Ui.MessageBox(DialogResult.Yes));
+                Drop(memo, "top.txt", "box2", 0);
+                Assert.True(Ui.AllAnswered());
+                Assert.Equal("1 top", File.ReadAllText(Path.Combine(memo.Memo, "box2", "top.txt")));
+                Assert.False(File.Exists(Path.Combine(memo.Memo, "top.txt")));
+
+                memo.Editor.SelectionStart = memo.Editor.TextLength;
+                memo.Type(" 2");
+                Drop(memo, "box2", "box3", 0);
+                memo.EditorKey(Keys.Control | Keys.S);
+                Assert.Equal("1 top 2", File.ReadAllText(Path.Combine(memo.Memo, "box3", "box2", "top.txt")));
+                Assert.False(Directory.Exists(Path.Combine(memo.Memo, "box2")));
             }
         }
 
