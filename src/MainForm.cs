@@ -217,6 +217,13 @@ namespace Yanma
                         this.labelTextCode.Text = encText.Code;
                     }
                 }
+                catch
+                {
+                    // 削除・ロックされていて開けないメモは、エディタを空にして開かない
+                    MessageBox.Show(Properties.Resources.MAIL_ERROR_MESSAGE_FILEOPNE_FAILED, Properties.Resources.DIALOG_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.textEditor.Clear();
+                    return;
+                }
                 finally
                 {
                     if (fileStream != null)
@@ -283,7 +290,8 @@ namespace Yanma
 
             ChiTreeNode node = (ChiTreeNode)e.Node;
             string pathFrom = node.FILEPATH;
-            string pathTo = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(node.FILEPATH), e.Label + System.IO.Path.GetExtension(node.FILEPATH));
+            // フォルダ名には拡張子を付けない
+            string pathTo = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(node.FILEPATH), e.Label + ((node.NODETYPE == ChiTreeNode.NodeType.File) ? System.IO.Path.GetExtension(node.FILEPATH) : string.Empty));
             try
             {
                 if (node.NODETYPE == ChiTreeNode.NodeType.File)
@@ -305,7 +313,7 @@ namespace Yanma
             }
             // Text, Name and FILEPATH are all updated so that path-based lookups (history, last
             // file, search) find the renamed node.
-            node.Text = System.IO.Path.GetFileNameWithoutExtension(pathTo);
+            node.Text = (node.NODETYPE == ChiTreeNode.NodeType.File) ? System.IO.Path.GetFileNameWithoutExtension(pathTo) : System.IO.Path.GetFileName(pathTo);
             node.Name = pathTo;
             node.FILEPATH = pathTo;
             // A renamed folder (the node being edited is the selected one) reloads its children
@@ -1394,6 +1402,11 @@ namespace Yanma
 
             //保存ファイル名作成
             fileName = fileName.Trim();
+            // ファイル名に使えない文字（日付の / など）は _ にして、メモフォルダの中に保存する
+            foreach (char invalid in System.IO.Path.GetInvalidFileNameChars())
+            {
+                fileName = fileName.Replace(invalid, '_');
+            }
             // A blank or whitespace-only first line falls back to the default memo name. New memos
             // always get the plain extension.
             if (string.IsNullOrEmpty(fileName))
@@ -2142,6 +2155,10 @@ namespace Yanma
                                     find = true;
                                 }
                             }
+                        }
+                        catch
+                        {
+                            // 開けないメモは飛ばす
                         }
                         finally
                         {

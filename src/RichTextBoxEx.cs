@@ -182,7 +182,7 @@ namespace Yanma
 				((int)keyData & (int)Keys.KeyCode) == (int)Keys.Insert))
 			{
 
-				// Clipboard content with no text format is dropped and the key is reported as
+				// Clipboard content with no text, or empty text, is dropped and the key is reported as
 				// handled. Otherwise the clipboard is replaced by its text alone before the base
 				// paste runs, so only plain text is inserted.
 				IDataObject rentalData = Clipboard.GetDataObject();
@@ -192,6 +192,9 @@ namespace Yanma
 					return true;
 
 				string canPasteText = (string)rentalData.GetData(DataFormats.Text);
+				// 空のテキストは貼り付けるものがない（クリップボードに空文字は置けない）
+				if (string.IsNullOrEmpty(canPasteText))
+					return true;
 
 				// クリップボードへ貼り付け
 				Clipboard.SetText(canPasteText);

@@ -83,8 +83,8 @@ namespace Yanma
             //: phase13 IMPLEMENT BEGIN items settings form
             comboCodePage.Items.Clear();
             // The combo's item order follows this enum's declaration order, and Save maps
-            // SelectedIndex back through the same enumeration, so a code page that fails to load
-            // here shifts every later index and Save would pick the wrong entry.
+            // SelectedIndex back through the same enumeration, skipping the same code pages that
+            // fail to load here.
             foreach (CodePage code in Enum.GetValues(typeof(CodePage)))
             {
                 // The first enum value (Default = 0) is shown with a resource string instead of an
@@ -170,7 +170,8 @@ namespace Yanma
                 foreach (CodePage code in Enum.GetValues(typeof(CodePage)))
                 {
                     // Walks the enum in the same order the constructor filled the combo, so index
-                    // 0 is Default and index 3 is UTF-8.
+                    // 0 is Default and the last index is UTF-8.
+                    try { Encoding.GetEncoding((int)code); } catch { continue; }
                     if (i == comboCodePage.SelectedIndex)
                     {
                         try

@@ -35,7 +35,8 @@ namespace Yanma
                 {StringCode.Euc_jp, "euc-jp"},
                 {StringCode.Utf8N, "utf-8" }
             };
-            return list[code];
+            // 一覧にないシステム既定のコードページは、そのエンコーディング名を返す
+            return list.ContainsKey(code) ? list[code] : Encoding.GetEncoding((int)code).WebName;
         }
     }
 

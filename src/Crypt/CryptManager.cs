@@ -110,10 +110,10 @@ namespace Yanma.Crypt
                 Buffer.BlockCopy(randBytes, 0, res, 0, randBytes.Length);
             }
             //MD5ハッシュ値の取得
-            byte[] hash = this.GenerateMD5(srcData);
+            byte[] hash = this.GenerateMD5(srcData.Take(size).ToArray());
             Buffer.BlockCopy(hash,  0, res,  8, hash.Length);
-            //本体
-            Buffer.BlockCopy(srcData, 0, res, 24, srcData.Length);
+            //本体（ヘッダーに書いたサイズ分）
+            Buffer.BlockCopy(srcData, 0, res, 24, size);
 
             //暗号化
             if (this.Encrypt(ref res) == false) return null;

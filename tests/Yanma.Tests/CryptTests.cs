@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -215,6 +216,9 @@ namespace Yanma.Tests
 
                 Assert.Equal(data, Crypt("right").LoadAndDecrypt(path));
                 Assert.Null(Crypt("wrong").LoadAndDecrypt(path));
+                // Only the given size of a longer buffer is stored.
+                Assert.True(Crypt("right").EncryptAndStore(data, 20, path));
+                Assert.Equal(data.Take(20), Crypt("right").LoadAndDecrypt(path));
 
                 string plain = Path.Combine(dir, "plain.chi");
                 File.WriteAllText(plain, "not encrypted at all");

@@ -18,6 +18,7 @@ namespace Yanma.Tests
             using (MemoFixture memo = new MemoFixture())
             {
                 memo.Write("sjis.txt", Sjis.GetBytes("日本語\r\nテキスト"));
+                memo.Write("gone.txt", "gone");
                 memo.Start();
 
                 ChiTreeNode node = memo.Select("sjis.txt");
@@ -26,6 +27,16 @@ namespace Yanma.Tests
                 Assert.Equal("SJIS", Ui.Field<Label>(memo.Form, "labelTextCode").Text);
                 Assert.Same(node, memo.Form.CURRENT_NODE);
                 Assert.Equal(MainForm.FileEditMode.Edit, memo.Form.EDIT_MODE);
+
+                // A memo deleted outside the program is not opened: an error, and an empty editor.
+                File.Delete(Path.Combine(memo.Memo, "gone.txt"));
+                List<string> texts = new List<string>();
+                Ui.Answer(Ui.MessageBox(DialogResult.OK, texts));
+                memo.Select("gone.txt");
+                Assert.True(Ui.AllAnswered());
+                Assert.Contains(Properties.Resources.MAIL_ERROR_MESSAGE_FILEOPNE_FAILED, texts[0]);
+                Assert.Equal("", memo.Editor.Text);
+                Assert.Null(memo.Form.CURRENT_NODE);
             }
         }
 
@@ -59,7 +70,7 @@ namespace Yanma.Tests
             using (MemoFixture memo = new MemoFixture())
             {
                 memo.Start();
-                foreach (string text in new[] { "\r\nfirst", "  \r\nsecond" })
+                foreach (string text in new[] { "\r\nfirst", "  \r\nsecond", "2026/12/13 plan" })
                 {
                     memo.Select("");
                     Ui.Click(memo.Form, "MenuItem_NewFile");
@@ -70,6 +81,8 @@ namespace Yanma.Tests
                 string name = Properties.Resources.MAIN_SAVE_FILENAME_DEFAULT;
                 Assert.True(File.Exists(Path.Combine(memo.Memo, name + ".txt")));
                 Assert.True(File.Exists(Path.Combine(memo.Memo, name + "(1).txt")));
+                // A slash, which a file name cannot hold, becomes _ in the memo folder.
+                Assert.True(File.Exists(Path.Combine(memo.Memo, "2026_12_13 plan.txt")));
             }
         }
 

@@ -89,6 +89,12 @@ namespace Yanma.Tests
                 found = new ChiTreeNode();
                 memo.Form.FindNodeTree(condition, found, memo.Tree.Root);
                 Assert.Equal(InTreeOrder(memo.Tree.Root, "a", "apple", "c"), Texts(found));
+
+                // A memo deleted outside the program is skipped.
+                File.Delete(Path.Combine(memo.Memo, "a.txt"));
+                found = new ChiTreeNode();
+                memo.Form.FindNodeTree(condition, found, memo.Tree.Root);
+                Assert.Equal(InTreeOrder(memo.Tree.Root, "apple", "c"), Texts(found));
             }
         }
 

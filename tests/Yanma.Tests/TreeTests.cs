@@ -87,18 +87,20 @@ namespace Yanma.Tests
         {
             using (MemoFixture memo = new MemoFixture())
             {
-                memo.Write("docs/inner.txt", "inner");
+                memo.Write("docs.1/inner.txt", "inner");
                 memo.Start();
-                memo.Select("docs/inner.txt");
-                ChiTreeNode folder = memo.Select("docs");
+                memo.Select("docs.1/inner.txt");
+                ChiTreeNode folder = memo.Select("docs.1");
 
-                Raise(memo.Tree, "OnAfterLabelEdit", new NodeLabelEditEventArgs(folder, "notes"));
+                // A dot in a folder's name starts no extension.
+                Raise(memo.Tree, "OnAfterLabelEdit", new NodeLabelEditEventArgs(folder, "notes.2"));
+                Assert.Equal("notes.2", folder.Text);
 
-                Assert.Same(memo.Node("notes/inner.txt"), memo.Form.CURRENT_NODE);
+                Assert.Same(memo.Node("notes.2/inner.txt"), memo.Form.CURRENT_NODE);
                 memo.Type("edited ");
                 memo.EditorKey(Keys.Control | Keys.S);
-                Assert.Equal("edited inner", File.ReadAllText(Path.Combine(memo.Memo, "notes", "inner.txt")));
-                Assert.False(Directory.Exists(Path.Combine(memo.Memo, "docs")));
+                Assert.Equal("edited inner", File.ReadAllText(Path.Combine(memo.Memo, "notes.2", "inner.txt")));
+                Assert.False(Directory.Exists(Path.Combine(memo.Memo, "docs.1")));
             }
         }
 
