@@ -192,7 +192,6 @@ namespace Yanma
 					return true;
 
 				string canPasteText = (string)rentalData.GetData(DataFormats.Text);
-				// 空のテキストは貼り付けるものがない（クリップボードに空文字は置けない）
 				if (string.IsNullOrEmpty(canPasteText))
 					return true;
 
