@@ -13,7 +13,6 @@ namespace Yanma
     public class SetupForm : Form
     {
         /// <summary>
-        /// phase13 IMPLEMENT BEGIN items settings form
         /// 対応コードページの定義
         /// </summary>
         private enum CodePage
@@ -28,7 +27,6 @@ namespace Yanma
             Utf8 = 65001
         }
         private bool bClosingCancel;
-        //: phase13 IMPLEMENT END items settings form
         private IContainer components;
         private Label labelMemoFolder;
         private TextBox textMemoFolder;
@@ -49,18 +47,12 @@ namespace Yanma
         private CheckBox checkBoxViewTabMark;
         private GroupBox groupBoxEditorSetting;
         private CheckBox checkBoxViewEoFMark;
-        //: phase15 IMPLEMENT BEGIN 高速起動
         private CheckBox checkBoxFastBoot;
-        //: phase15 IMPLEMENT END 高速起動
-        //: phase16 IMPLEMENT BEGIN 最後に開いていたファイルを選択する機能
         private CheckBox checkBoxSaveLastFile;
-        //: phase16 IMPLEMENT END 最後に開いていたファイルを選択する機能
-        //: phase18 IMPLEMENT BEGIN フォントの外部化
         private Panel panelExtra;
         private Label labelTreeFont;
         private TextBox textTreeFont;
         private Button buttonTreeFont;
-        //: phase18 IMPLEMENT END フォントの外部化
         private Label labelApp1;
         private TextBox textApp1;
         private Button buttonApp1;
@@ -80,7 +72,6 @@ namespace Yanma
             Settings settings = Settings.Instance;
             //
             textMemoFolder.Text = settings.BasePath;
-            //: phase13 IMPLEMENT BEGIN items settings form
             comboCodePage.Items.Clear();
             // The combo's item order follows this enum's declaration order, and Save maps
             // SelectedIndex back through the same enumeration, skipping the same code pages that
@@ -113,7 +104,6 @@ namespace Yanma
                     catch { }
                 }
             }
-            //: phase13 IMPLEMENT END items settings form
             comboReturnCode.SelectedIndex = 0;
             // Falls back to the first item, "CR", when the stored value is not one of the three
             // listed strings.
@@ -122,9 +112,7 @@ namespace Yanma
                 comboReturnCode.SelectedItem = settings.ReturnCode;
             }
             textEditorFont.Text = settings.EditorFont;
-            //: phase18 IMPLEMENT BEGIN フォントの外部化
             textTreeFont.Text = settings.TreeFont;
-            //: phase18 IMPLEMENT END フォントの外部化
             decimal value;
             // Stored values outside the control's range, 0 to 1800, are ignored and leave the
             // designer default; setting Value out of range would throw.
@@ -134,22 +122,14 @@ namespace Yanma
             {
                 numPasswordKeeping.Value = value;
             }
-            //: phase2 IMPLEMENT BEGIN 拡張子毎のアプリケーション設定
             checkAssociation.Checked = settings.RunAssociation;
-            //: phase2 IMPLEMENT END 拡張子毎のアプリケーション設定
-            //: phase3 IMPLEMENT BEGIN 外部アプリ対応
             textApp1.Text = settings.App1;
             textApp2.Text = settings.App2;
-            //: phase3 IMPLEMENT END 外部アプリ対応
             checkBoxViewEnterMark.Checked = settings.ViewEnterMark;
             checkBoxViewTabMark.Checked = settings.ViewTabMark;
             checkBoxViewEoFMark.Checked = settings.ViewEoFMark;
-            //: phase15 IMPLEMENT BEGIN 高速起動
             checkBoxFastBoot.Checked = settings.FastBoot;
-            //: phase15 IMPLEMENT END 高速起動
-            //phase16 IMPLEMENT BEGIN 最後に開いていたファイルを選択する機能
             checkBoxSaveLastFile.Checked = settings.SaveLastFile;
-            //phase16 IMPLEMENT END 最後に開いていたファイルを選択する機能
         }
 
 
@@ -163,7 +143,6 @@ namespace Yanma
             settings.BasePath = textMemoFolder.Text;
             // Stays 0 (system default) when nothing is selected or the encoding cannot be loaded.
             int iSelectedCodePage = 0;
-            //: phase13 IMPLEMENT BEGIN items settings form
             if (comboCodePage.SelectedIndex >= 0)
             {
                 int i = 0;
@@ -188,32 +167,19 @@ namespace Yanma
                     i++;
                 }
             }
-            //: phase13 IMPLEMENT END items settings form
             settings.CodePage = iSelectedCodePage;
-            //: phase13 IMPLEMENT BEGIN items settings form
             settings.ReturnCode = comboReturnCode.SelectedItem as string;
-            //: phase13 IMPLEMENT END items settings form
             settings.EditorFont = textEditorFont.Text;
-            //: phase18 IMPLEMENT BEGIN フォントの外部化
             settings.TreeFont = textTreeFont.Text;
-            //: phase18 IMPLEMENT END フォントの外部化
             settings.PasswordKeepingTime = numPasswordKeeping.Value;
-            //: phase2 IMPLEMENT BEGIN 拡張子毎のアプリケーション設定
             settings.RunAssociation = checkAssociation.Checked;
-            //: phase2 IMPLEMENT END 拡張子毎のアプリケーション設定
-            //: phase3 IMPLEMENT BEGIN 外部アプリ対応
             settings.App1 = textApp1.Text;
             settings.App2 = textApp2.Text;
-            //: phase3 IMPLEMENT END 外部アプリ対応
             settings.ViewEnterMark = checkBoxViewEnterMark.Checked;
             settings.ViewTabMark = checkBoxViewTabMark.Checked;
             settings.ViewEoFMark = checkBoxViewEoFMark.Checked;
-            //: phase15 IMPLEMENT BEGIN 高速起動
             settings.FastBoot = checkBoxFastBoot.Checked;
-            //: phase15 IMPLEMENT END 高速起動
-            //phase16 IMPLEMENT BEGIN 最後に開いていたファイルを選択する機能
             settings.SaveLastFile = checkBoxSaveLastFile.Checked;
-            //phase16 IMPLEMENT END 最後に開いていたファイルを選択する機能
             //
             return Settings.SaveToXmlFile();
 
@@ -244,7 +210,6 @@ namespace Yanma
             }
         }
 
-        //: phase18 IMPLEMENT BEGIN フォントの外部化
         /// <summary>
         /// ツリーフォント選択ボタンのクリック時
         /// </summary>
@@ -254,7 +219,6 @@ namespace Yanma
         {
             SelectFont(textTreeFont);
         }
-        //: phase18 IMPLEMENT END フォントの外部化
 
         /// <summary>
         /// フォント選択ダイアログを開く
@@ -263,7 +227,6 @@ namespace Yanma
         /// <param name="e">event args</param>
         private void buttonFont_Click(object sender, EventArgs e)
         {
-            //: phase18 IMPLEMENT BEGIN フォントの外部化
             SelectFont(textEditorFont);
         }
 
@@ -292,7 +255,6 @@ namespace Yanma
                     fontTextBox.Text = Settings.ConvertFontToString(dialog.Font);
                 }
             }
-            //: phase18 IMPLEMENT END フォントの外部化
         }
 
         /// <summary>
@@ -302,11 +264,9 @@ namespace Yanma
         /// <param name="e">event args</param>
         private void buttonApp1_Click(object sender, EventArgs e)
         {
-            //: phase3 IMPLEMENT BEGIN 外部アプリ対応
             string text = textApp1.Text;
             OpenAppFileDialog(ref text);
             textApp1.Text = text;
-            //: phase3 IMPLEMENT END 外部アプリ対応
         }
 
         /// <summary>
@@ -316,14 +276,11 @@ namespace Yanma
         /// <param name="e">event args</param>
         private void buttonApp2_Click(object sender, EventArgs e)
         {
-            //: phase3 IMPLEMENT BEGIN 外部アプリ対応
             string text = textApp2.Text;
             OpenAppFileDialog(ref text);
             textApp2.Text = text;
-            //: phase3 IMPLEMENT END 外部アプリ対応
         }
 
-        //: phase7 IMPLEMENT BEGIN ok時の保存失敗処理
         /// <summary>
         /// オーケーボタンクリック時
         /// </summary>
@@ -338,9 +295,7 @@ namespace Yanma
                 bClosingCancel = true;
             }
         }
-        //: phase7 IMPLEMENT END ok時の保存失敗処理
 
-        //: PEND BEGIN フォームクローズ禁止対応
         /// <summary>
         /// 設定窓のクローズ時にクローズの意志をキャンセルする
         /// </summary>
@@ -356,7 +311,6 @@ namespace Yanma
                 bClosingCancel = false;
             }
         }
-        //: PEND END フォームクローズ禁止対応
 
         /// <summary>
         /// 外部アプリ設定用のファイル選択ダイアログを開く
