@@ -28,7 +28,7 @@ namespace Yanma
             this.buttonCancel = new System.Windows.Forms.Button();
             this.comboBoxSearch = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.checkBoxSensitive = new System.Windows.Forms.CheckBox();
+            this.checkBoxIgnoreCase = new System.Windows.Forms.CheckBox();
             this.checkBoxCryptFile = new System.Windows.Forms.CheckBox();
             this.checkBoxFilename = new System.Windows.Forms.CheckBox();
             this.radioPrev = new System.Windows.Forms.RadioButton();
@@ -82,15 +82,15 @@ namespace Yanma
             this.label1.TabIndex = 21;
             this.label1.Text = "検索文字列";
             // 
-            // checkBoxSensitive
+            // checkBoxIgnoreCase
             // 
-            this.checkBoxSensitive.AutoSize = true;
-            this.checkBoxSensitive.Location = new System.Drawing.Point(14, 42);
-            this.checkBoxSensitive.Name = "checkBoxSensitive";
-            this.checkBoxSensitive.Size = new System.Drawing.Size(166, 16);
-            this.checkBoxSensitive.TabIndex = 22;
-            this.checkBoxSensitive.Text = "大文字と小文字を区別しない";
-            this.checkBoxSensitive.UseVisualStyleBackColor = true;
+            this.checkBoxIgnoreCase.AutoSize = true;
+            this.checkBoxIgnoreCase.Location = new System.Drawing.Point(14, 42);
+            this.checkBoxIgnoreCase.Name = "checkBoxIgnoreCase";
+            this.checkBoxIgnoreCase.Size = new System.Drawing.Size(166, 16);
+            this.checkBoxIgnoreCase.TabIndex = 22;
+            this.checkBoxIgnoreCase.Text = "大文字と小文字を区別しない";
+            this.checkBoxIgnoreCase.UseVisualStyleBackColor = true;
             // 
             // checkBoxCryptFile
             // 
@@ -198,7 +198,7 @@ namespace Yanma
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.checkBoxFilename);
             this.Controls.Add(this.checkBoxCryptFile);
-            this.Controls.Add(this.checkBoxSensitive);
+            this.Controls.Add(this.checkBoxIgnoreCase);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.comboBoxSearch);
             this.Controls.Add(this.buttonSearch);
@@ -219,7 +219,7 @@ namespace Yanma
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.ComboBox comboBoxSearch;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.CheckBox checkBoxSensitive;
+        private System.Windows.Forms.CheckBox checkBoxIgnoreCase;
         private System.Windows.Forms.CheckBox checkBoxCryptFile;
         private System.Windows.Forms.CheckBox checkBoxFilename;
         private System.Windows.Forms.RadioButton radioPrev;

@@ -13,10 +13,10 @@ namespace Yanma
             set { this.comboBoxSearch.Text = value; }
         }
 
-        public bool Sensitive
+        public bool IgnoreCase
         {
-            get { return this.checkBoxSensitive.Checked; }
-            set { this.checkBoxSensitive.Checked = value; }
+            get { return this.checkBoxIgnoreCase.Checked; }
+            set { this.checkBoxIgnoreCase.Checked = value; }
         }
 
         public bool IgnoneNonSpace
@@ -45,7 +45,7 @@ namespace Yanma
         /// <summary>
         /// Builds the culture comparison flags from the check boxes. With none checked the result
         /// is CompareOptions.None, so matching is case, accent, symbol, kana and width sensitive.
-        /// For example, checking Sensitive and IgnoreWidth gives IgnoreCase | IgnoreWidth.
+        /// For example, checking IgnoreCase and IgnoreWidth gives IgnoreCase | IgnoreWidth.
         /// </summary>
         public CompareOptions CompareOptions
         {
@@ -53,7 +53,7 @@ namespace Yanma
             {
                 CompareOptions co = CompareOptions.None;
                 // A checked box means case is ignored, as its label says.
-                if (checkBoxSensitive.Checked)
+                if (checkBoxIgnoreCase.Checked)
                 {
                     co |= CompareOptions.IgnoreCase;
                 }

@@ -510,7 +510,7 @@ namespace Yanma
             Settings.LoadFromXmlFile();
 
             // 検索設定の初期化
-            this.fileSearchForm.Sensitive = Settings.Instance.FilesearchSensitive;
+            this.fileSearchForm.IgnoreCase = Settings.Instance.FilesearchSensitive;
             this.fileSearchForm.IgnoneNonSpace = Settings.Instance.FilesearchIgnoneNonSpace;
             this.fileSearchForm.IgnoneSymbols = Settings.Instance.FilesearchIgnoneSymbols;
             this.fileSearchForm.Kana = Settings.Instance.FilesearchKana;
@@ -519,7 +519,7 @@ namespace Yanma
             this.fileSearchForm.FileName = Settings.Instance.FilesearchFilename;
             this.fileSearchForm.CryptFile = Settings.Instance.FilesearchCryptfile;
 
-            this.searchForm.Sensitive = Settings.Instance.TextsearchSensitive;
+            this.searchForm.IgnoreCase = Settings.Instance.TextsearchSensitive;
             this.searchForm.IgnoneNonSpace = Settings.Instance.TextsearchIgnoneNonSpace;
             this.searchForm.IgnoneSymbols = Settings.Instance.TextsearchIgnoneSymbols;
             this.searchForm.Kana = Settings.Instance.TextsearchKana;
@@ -595,7 +595,7 @@ namespace Yanma
             Settings.Instance.TreeViewWidth = this.treeView.Width;
 
             // 検索設定
-            Settings.Instance.FilesearchSensitive = this.fileSearchForm.Sensitive;
+            Settings.Instance.FilesearchSensitive = this.fileSearchForm.IgnoreCase;
             Settings.Instance.FilesearchIgnoneNonSpace = this.fileSearchForm.IgnoneNonSpace;
             Settings.Instance.FilesearchIgnoneSymbols = this.fileSearchForm.IgnoneSymbols;
             Settings.Instance.FilesearchKana = this.fileSearchForm.Kana;
@@ -604,7 +604,7 @@ namespace Yanma
             Settings.Instance.FilesearchFilename = this.fileSearchForm.FileName;
             Settings.Instance.FilesearchCryptfile = this.fileSearchForm.CryptFile;
 
-            Settings.Instance.TextsearchSensitive = this.searchForm.Sensitive;
+            Settings.Instance.TextsearchSensitive = this.searchForm.IgnoreCase;
             Settings.Instance.TextsearchIgnoneNonSpace = this.searchForm.IgnoneNonSpace;
             Settings.Instance.TextsearchIgnoneSymbols = this.searchForm.IgnoneSymbols;
             Settings.Instance.TextsearchKana = this.searchForm.Kana;

@@ -33,7 +33,7 @@ namespace Yanma
 		private Button buttonCancel;
 		private ComboBox comboBoxSearch;
 		private Label label1;
-		private CheckBox checkBoxSensitive;
+		private CheckBox checkBoxIgnoreCase;
 		private RadioButton radioPrev;
 		private RadioButton radioNext;
 
@@ -43,10 +43,10 @@ namespace Yanma
 			set { this.comboBoxSearch.Text = value; }
 		}
 
-		public bool Sensitive
+		public bool IgnoreCase
 		{
-			get { return this.checkBoxSensitive.Checked; }
-			set { this.checkBoxSensitive.Checked = value; }
+			get { return this.checkBoxIgnoreCase.Checked; }
+			set { this.checkBoxIgnoreCase.Checked = value; }
 		}
 
 		GroupBox groupBox1;
@@ -85,9 +85,7 @@ namespace Yanma
 			{
 				CompareOptions options = CompareOptions.None;
 
-				// Despite its name, checkBoxSensitive turns on IgnoreCase; its label reads "do not
-				// distinguish case".
-				if (checkBoxSensitive.Checked)
+				if (checkBoxIgnoreCase.Checked)
 					options |= CompareOptions.IgnoreCase;
 				// Each checked box adds one flag; with none checked the result is None, which is
 				// an exact comparison.
@@ -159,7 +157,7 @@ namespace Yanma
 			this.buttonCancel = new System.Windows.Forms.Button();
 			this.comboBoxSearch = new System.Windows.Forms.ComboBox();
 			this.label1 = new System.Windows.Forms.Label();
-			this.checkBoxSensitive = new System.Windows.Forms.CheckBox();
+			this.checkBoxIgnoreCase = new System.Windows.Forms.CheckBox();
 			this.radioPrev = new System.Windows.Forms.RadioButton();
 			this.radioNext = new System.Windows.Forms.RadioButton();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
@@ -213,15 +211,15 @@ namespace Yanma
 			this.label1.TabIndex = 21;
 			this.label1.Text = "検索文字列";
 			// 
-			// checkBoxSensitive
+			// checkBoxIgnoreCase
 			// 
-			this.checkBoxSensitive.AutoSize = true;
-			this.checkBoxSensitive.Location = new System.Drawing.Point(14, 42);
-			this.checkBoxSensitive.Name = "checkBoxSensitive";
-			this.checkBoxSensitive.Size = new System.Drawing.Size(166, 16);
-			this.checkBoxSensitive.TabIndex = 22;
-			this.checkBoxSensitive.Text = "大文字と小文字を区別しない";
-			this.checkBoxSensitive.UseVisualStyleBackColor = true;
+			this.checkBoxIgnoreCase.AutoSize = true;
+			this.checkBoxIgnoreCase.Location = new System.Drawing.Point(14, 42);
+			this.checkBoxIgnoreCase.Name = "checkBoxIgnoreCase";
+			this.checkBoxIgnoreCase.Size = new System.Drawing.Size(166, 16);
+			this.checkBoxIgnoreCase.TabIndex = 22;
+			this.checkBoxIgnoreCase.Text = "大文字と小文字を区別しない";
+			this.checkBoxIgnoreCase.UseVisualStyleBackColor = true;
 			// 
 			// radioPrev
 			// 
@@ -307,7 +305,7 @@ namespace Yanma
 			this.Controls.Add(this.checkBoxIgnoneNonSpace);
 			this.Controls.Add(this.checkBoxKana);
 			this.Controls.Add(this.groupBox1);
-			this.Controls.Add(this.checkBoxSensitive);
+			this.Controls.Add(this.checkBoxIgnoreCase);
 			this.Controls.Add(this.label1);
 			this.Controls.Add(this.comboBoxSearch);
 			this.Controls.Add(this.buttonSearch);

@@ -29,7 +29,7 @@ namespace Yanma.Tests
             {
                 FileSearchForm search = (FileSearchForm)f;
                 search.SearchString = text;
-                search.Sensitive = true;
+                search.IgnoreCase = true;
                 search.CryptFile = cryptFile;
                 search.FileName = false;
                 search.Direction = FileSearchForm.SearchDirection.Next;
@@ -77,7 +77,7 @@ namespace Yanma.Tests
                 memo.Start();
                 FileSearchForm condition = memo.Form.fileSearchForm;
                 condition.SearchString = "apple";
-                condition.Sensitive = false;
+                condition.IgnoreCase = false;
 
                 ChiTreeNode found = new ChiTreeNode();
                 memo.Form.FindNodeTree(condition, found, memo.Tree.Root);
@@ -168,7 +168,7 @@ namespace Yanma.Tests
             Assert.Equal(CompareOptions.None, files.CompareOptions);
             Assert.Equal(CompareOptions.None, text.CompareOptions);
 
-            files.Sensitive = text.Sensitive = true;
+            files.IgnoreCase = text.IgnoreCase = true;
             files.IgnoneNonSpace = text.IgnoneNonSpace = true;
             files.IgnoneSymbols = text.IgnoneSymbols = true;
             files.Kana = text.Kana = true;
