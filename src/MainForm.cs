@@ -1306,10 +1306,10 @@ namespace Yanma
                 // Copy mode leaves the original node and file in place, and NodePaste clears
                 // OPERATE_NODE and OPERATE_MODE once it finishes.
                 this.OPERATE_MODE = FileOperateMode.Copy;
-                ChiTreeNode nodeRse = this.NodePaste(this.CURRENT_NODE);
-                if(nodeRse != null)
+                ChiTreeNode nodeCopy = this.NodePaste(this.CURRENT_NODE);
+                if(nodeCopy != null)
                 {
-                    this.SaveMemo(nodeRse);
+                    this.SaveMemo(nodeCopy);
                 }
             }
 
@@ -2107,8 +2107,7 @@ namespace Yanma
                 // ファイル名前
                 if (condition.FileName)
                 {
-                    string text1 = node.Text;
-                    if (instance.IndexOf(text1, searchString, flag) >= 0)
+                    if (instance.IndexOf(node.Text, searchString, flag) >= 0)
                     {
                         find = true;
                     }
@@ -2144,10 +2143,10 @@ namespace Yanma
                         try
                         {
                             fileStream = new FileStream(node.FILEPATH, FileMode.Open, FileAccess.Read);
-                            byte[] wk = new byte[fileStream.Length];
-                            if (fileStream.Read(wk, 0, wk.Length) == wk.Length)
+                            byte[] buffer = new byte[fileStream.Length];
+                            if (fileStream.Read(buffer, 0, buffer.Length) == buffer.Length)
                             {
-                                CodeText.EncodeText encText = CodeText.ReadTextAuto(wk);
+                                CodeText.EncodeText encText = CodeText.ReadTextAuto(buffer);
                                 string text = encText.Text;
 
                                 if (instance.IndexOf(text, searchString, flag) >= 0)

@@ -62,13 +62,13 @@ namespace Yanma
 		/// <summary>
 		/// Tab arrow geometry in font-relative coordinates, rebuilt whenever the font changes.
 		/// </summary>
-		private Point _pt1;
-		private Point[] _ptlines;
+		private Point _tabArrowTail;
+		private Point[] _tabArrowHead;
 		/// <summary>
 		/// Line-break arrow geometry, also rebuilt on font change.
 		/// </summary>
-		private Point _pe1;
-		private Point[] _pelines;
+		private Point _enterArrowTail;
+		private Point[] _enterArrowHead;
 
 		/// <summary>
 		/// コンストラクタ
@@ -99,15 +99,15 @@ namespace Yanma
 		void CreateArrowFromFont()
 		{
 			// writer arrow takes font with.
-			_pt1 = new Point(0, Font.Height / 2);
-			_ptlines = new Point[] { 
+			_tabArrowTail = new Point(0, Font.Height / 2);
+			_tabArrowHead = new Point[] { 
 				new Point(3, Font.Height / 2 - 2),
 				new Point(5, Font.Height / 2),
 				new Point(3, Font.Height / 2 + 2)
 			};
 			// end mark arrow take font width.
-			_pe1 = new Point(2, Font.Height / 2 - 4);
-			_pelines = new Point[]{
+			_enterArrowTail = new Point(2, Font.Height / 2 - 4);
+			_enterArrowHead = new Point[]{
 				new Point(0, Font.Height / 2 + 4 - 2),
 				new Point(2, Font.Height / 2 + 4),
 				new Point(4, Font.Height / 2 + 4 - 2)
@@ -185,13 +185,13 @@ namespace Yanma
 				// Clipboard content with no text, or empty text, is dropped and the key is reported as
 				// handled. Otherwise the clipboard is replaced by its text alone before the base
 				// paste runs, so only plain text is inserted.
-				IDataObject rentalData = Clipboard.GetDataObject();
+				IDataObject clipboardData = Clipboard.GetDataObject();
 
 				// Anyコンテンツを受け入れない
-				if (rentalData == null || !rentalData.GetDataPresent(DataFormats.Text))
+				if (clipboardData == null || !clipboardData.GetDataPresent(DataFormats.Text))
 					return true;
 
-				string canPasteText = (string)rentalData.GetData(DataFormats.Text);
+				string canPasteText = (string)clipboardData.GetData(DataFormats.Text);
 				if (string.IsNullOrEmpty(canPasteText))
 					return true;
 
@@ -260,8 +260,8 @@ namespace Yanma
 								{
 									using (Pen pen = new Pen(Color.LightGray, 1))
 									{
-										g.DrawLine(pen, _pt1, _ptlines[1]);
-										g.DrawLines(pen, _ptlines);
+										g.DrawLine(pen, _tabArrowTail, _tabArrowHead[1]);
+										g.DrawLines(pen, _tabArrowHead);
 									}
 								}
 							}
@@ -271,8 +271,8 @@ namespace Yanma
 								{
 									using (Pen pen = new Pen(Color.LightGray, 1))
 									{
-										g.DrawLine(pen, _pe1, _pelines[1]);
-										g.DrawLines(pen, _pelines);
+										g.DrawLine(pen, _enterArrowTail, _enterArrowHead[1]);
+										g.DrawLines(pen, _enterArrowHead);
 									}
 								}
 							}

@@ -400,7 +400,7 @@ namespace Yanma
 				SaveToXmlFile();
 			}
 			StreamReader reader = null;
-			object rbtn = null;
+			object loaded = null;
 			try
 			{
 				// 指定されたxmlファイルよりデシリアライズ可能なオブジェクトを取得する
@@ -408,7 +408,7 @@ namespace Yanma
 				// XmlSerializer runs the parameterless constructor first, so any element missing
 				// from the file keeps the default set there.
 				XmlSerializer s = new XmlSerializer(typeof(Settings));
-				rbtn = s.Deserialize(reader);
+				loaded = s.Deserialize(reader);
 			}
 			catch (Exception e)
 			{
@@ -420,10 +420,10 @@ namespace Yanma
 				{
 					reader.Close();
 					// Instance is replaced only when the reader opened. If deserializing throws
-					// after that, rbtn is still null and Instance becomes null, and the next
+					// after that, loaded is still null and Instance becomes null, and the next
 					// Instance read builds a fresh default object. If the file could not be opened
 					// at all, the previous Instance is kept.
-					Settings.Instance = (Settings)rbtn;
+					Settings.Instance = (Settings)loaded;
 				}
 			}
 		}
