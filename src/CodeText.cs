@@ -98,7 +98,7 @@ namespace Yanma
         }
 
         // 左から削除
-        public static void TrimgLeftBytes(ref byte[] data, int deleteCount)
+        public static void TrimLeftBytes(ref byte[] data, int deleteCount)
         {
             byte[] newData = new byte[data.Length - deleteCount];
             Buffer.BlockCopy(data, deleteCount, newData, 0, data.Length - deleteCount);
@@ -121,7 +121,7 @@ namespace Yanma
             if (bytes[0] == 0xfe && bytes[1] == 0xff)
             {
                 //UTF-16BE
-                TrimgLeftBytes(ref bytes, 2);
+                TrimLeftBytes(ref bytes, 2);
                 return new System.Text.UnicodeEncoding(true, true);
             }
             if (bytes[0] == 0xff && bytes[1] == 0xfe)
@@ -129,13 +129,13 @@ namespace Yanma
                 //UTF-32LE ?
                 if (4 <= bytes.Length && bytes[2] == 0 && bytes[3] == 0)
                 {
-                    TrimgLeftBytes(ref bytes, 4);
+                    TrimLeftBytes(ref bytes, 4);
                     return new System.Text.UTF32Encoding(false, true);
                 }
                 else
                 {
                     //UTF-16
-                    TrimgLeftBytes(ref bytes, 2);
+                    TrimLeftBytes(ref bytes, 2);
                     return new System.Text.UnicodeEncoding(false, true);
                 }
             }
@@ -148,7 +148,7 @@ namespace Yanma
             if (bytes[0] == 0xef && bytes[1] == 0xbb && bytes[2] == 0xbf)
             {
                 //UTF-8
-                TrimgLeftBytes(ref bytes, 3);
+                TrimLeftBytes(ref bytes, 3);
                 return new System.Text.UTF8Encoding(true, true);
             }
 
@@ -161,7 +161,7 @@ namespace Yanma
                 bytes[2] == 0xfe && bytes[3] == 0xff)
             {
                 //UTF-32BE
-                TrimgLeftBytes(ref bytes, 4);
+                TrimLeftBytes(ref bytes, 4);
                 return new System.Text.UTF32Encoding(true, true);
             }
 

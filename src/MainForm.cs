@@ -186,7 +186,7 @@ namespace Yanma
                             return;
                         }
 
-                        if (!this.crypt.SetPasswrod(form.PASSWORD))
+                        if (!this.crypt.SetPassword(form.PASSWORD))
                         {
                             MessageBox.Show(Properties.Resources.MAIN_ERROR_MESSAGE_ENCRYPT_PASSWORD_FAILED, Properties.Resources.DIALOG_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             this.textEditor.Text = Properties.Resources.MAIN_ERROR_MESSAGE_ENCRYPT_PASSWORD_FAILED;
@@ -551,7 +551,7 @@ namespace Yanma
         {
             // The tree is built in Shown rather than Load, so the loading dialog and any
             // missing-root warning appear over a visible main window.
-            this.RefleshMainForm(true);
+            this.RefreshMainForm(true);
             if(this.treeView.Root != null)
             {
                 // If the last memo is to be reopened, selecting it expands its ancestors.
@@ -888,7 +888,7 @@ namespace Yanma
                         this.OPERATE_NODE = null;
                         this.OPERATE_MODE = FileOperateMode.None;
                     }
-                    RefleshMainForm(isChangeTreeView);
+                    RefreshMainForm(isChangeTreeView);
                 }
             }
         }
@@ -1161,7 +1161,7 @@ namespace Yanma
         // View関連
         ///////////////////////////////////////////////
         // 画面再描画
-        private void RefleshMainForm(bool bRefreshTree = true)
+        private void RefreshMainForm(bool bRefreshTree = true)
         {
             // With bRefreshTree set, the whole tree is rebuilt and the editor cleared, so any
             // unsaved text must be handled by the caller first.
@@ -1236,7 +1236,7 @@ namespace Yanma
         }
 
         // Editor再構築
-        private void RefreshEditor(bool bClrear)
+        private void RefreshEditor(bool bClear)
         {
             Settings config = Settings.Instance;
             // Changing the font marks the rich text box as modified, so the earlier flag is
@@ -1252,7 +1252,7 @@ namespace Yanma
             }
 
             // クリア
-            if (bClrear)
+            if (bClear)
             {
                 this.textEditor.Clear();
                 // Clearing also resets Modified, so the next ConfirmSaveMemo does not ask about
@@ -1796,7 +1796,7 @@ namespace Yanma
                             {
                                 return;
                             }
-                            if (!this.crypt.SetPasswrod(form.PASSWORD))
+                            if (!this.crypt.SetPassword(form.PASSWORD))
                             {
                                 MessageBox.Show(Properties.Resources.MAIN_ERROR_MESSAGE_ENCRYPT_PASSWORD_FAILED, Properties.Resources.DIALOG_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
@@ -1857,7 +1857,7 @@ namespace Yanma
                         {
                             return;
                         }
-                        if (!this.crypt.SetPasswrod(form.PASSWORD))
+                        if (!this.crypt.SetPassword(form.PASSWORD))
                         {
                             MessageBox.Show(Properties.Resources.MAIN_ERROR_MESSAGE_ENCRYPT_PASSWORD_FAILED, Properties.Resources.DIALOG_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
@@ -1993,7 +1993,7 @@ namespace Yanma
                             form.ShowDialog(this);
                             if (!string.IsNullOrEmpty(form.PASSWORD))
                             {
-                                if (!this.crypt.SetPasswrod(form.PASSWORD))
+                                if (!this.crypt.SetPassword(form.PASSWORD))
                                 {
                                     MessageBox.Show(Properties.Resources.MAIN_ERROR_MESSAGE_ENCRYPT_PASSWORD_FAILED, Properties.Resources.DIALOG_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     return;
@@ -2317,7 +2317,7 @@ namespace Yanma
                                 return;
                             }
 
-                            if (!this.crypt.SetPasswrod(form.PASSWORD))
+                            if (!this.crypt.SetPassword(form.PASSWORD))
                             {
                                 MessageBox.Show(Properties.Resources.MAIN_ERROR_MESSAGE_ENCRYPT_PASSWORD_FAILED, Properties.Resources.DIALOG_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 this.textEditor.Text = Properties.Resources.MAIN_ERROR_MESSAGE_ENCRYPT_PASSWORD_FAILED;

@@ -38,7 +38,7 @@ namespace Yanma.Crypt
         public abstract byte[] GenerateMD5(string key);
         public abstract byte[] GenerateMD5(byte[] srcData);
 
-        public bool SetPasswrod(string strKey)
+        public bool SetPassword(string strKey)
         {
             if (strKey.Length > 0)
             {

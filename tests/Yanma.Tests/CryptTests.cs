@@ -16,7 +16,7 @@ namespace Yanma.Tests
         static CryptManagerDesktop Crypt(string password)
         {
             CryptManagerDesktop crypt = new CryptManagerDesktop();
-            crypt.SetPasswrod(password);
+            crypt.SetPassword(password);
             return crypt;
         }
 
@@ -234,7 +234,7 @@ namespace Yanma.Tests
         public void WithoutAPasswordNothingIsEncrypted()
         {
             CryptManagerDesktop crypt = new CryptManagerDesktop();
-            Assert.False(crypt.SetPasswrod(""));
+            Assert.False(crypt.SetPassword(""));
             byte[] data = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
             Assert.False(crypt.Encrypt(ref data));
             Assert.Null(crypt.EncryptData(data, data.Length));

@@ -85,7 +85,7 @@ namespace Yanma.Tests
 
                 condition.FileName = true;
                 condition.CryptFile = true;
-                Ui.Field<CryptManagerDesktop>(memo.Form, "crypt").SetPasswrod("pw");
+                Ui.Field<CryptManagerDesktop>(memo.Form, "crypt").SetPassword("pw");
                 found = new ChiTreeNode();
                 memo.Form.FindNodeTree(condition, found, memo.Tree.Root);
                 Assert.Equal(InTreeOrder(memo.Tree.Root, "a", "apple", "c"), Texts(found));
