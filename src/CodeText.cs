@@ -102,7 +102,6 @@ namespace Yanma
         {
             byte[] newData = new byte[data.Length - deleteCount];
             Buffer.BlockCopy(data, deleteCount, newData, 0, data.Length - deleteCount);
-            data = null;
             data = newData;
         }
 

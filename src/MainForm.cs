@@ -930,14 +930,14 @@ namespace Yanma
             }   
 
             // 共通部分
-            this.ToolStripMenuItem_Cut.Enabled = !isRoot ? true : false;
-            this.ToolStripMenuItem_Copy.Enabled = !isRoot ? true : false;
+            this.ToolStripMenuItem_Cut.Enabled = !isRoot;
+            this.ToolStripMenuItem_Copy.Enabled = !isRoot;
             // Paste is offered whenever a cut or copy is pending, whatever node is selected.
             // NodePaste moves the target to the folder when a file is selected.
-            this.ToolStripMenuItem_Paste.Enabled = this.OPERATE_NODE != null ? true : false;
-            this.ToolStripMenuItem_Delete.Enabled = !isRoot ? true : false;
+            this.ToolStripMenuItem_Paste.Enabled = this.OPERATE_NODE != null;
+            this.ToolStripMenuItem_Delete.Enabled = !isRoot;
             this.ToolStripMenuItem_Search.Enabled = true;
-            this.ToolStripMenuItem_Rename.Enabled = !isRoot ? true : false;
+            this.ToolStripMenuItem_Rename.Enabled = !isRoot;
 
             if (node.NODETYPE == ChiTreeNode.NodeType.File)
             {
@@ -959,7 +959,7 @@ namespace Yanma
                 // ファイルに対しての関連付け起動（関連付けがない場合はプラグイン指定で起動）
                 Settings setting = Settings.Instance;
                 // The separator shows only when at least one launch item below it is visible.
-                this.toolStripSeparatorApp.Visible = (setting.RunAssociation || !string.IsNullOrEmpty(setting.App1) || !string.IsNullOrEmpty(setting.App2)) ? true : false;
+                this.toolStripSeparatorApp.Visible = setting.RunAssociation || !string.IsNullOrEmpty(setting.App1) || !string.IsNullOrEmpty(setting.App2);
                 this.ToolStripMenuItem_RunAssociation.Visible = setting.RunAssociation;
                 this.ToolStripMenuItem_App1.Visible = !string.IsNullOrEmpty(setting.App1);
                 this.ToolStripMenuItem_App2.Visible = !string.IsNullOrEmpty(setting.App2);
@@ -1150,8 +1150,8 @@ namespace Yanma
         // テキストエディタのコンテキストメニュー習得
         private void contextMenuStripEditor_Opening(object sender, CancelEventArgs e)
         {
-            this.MenuItem_Copy.Enabled = this.textEditor.SelectedText.Length > 0 ? true : false ;
-            this.MenuItem_Cut.Enabled = this.textEditor.SelectedText.Length > 0 ? true : false;
+            this.MenuItem_Copy.Enabled = this.textEditor.SelectedText.Length > 0;
+            this.MenuItem_Cut.Enabled = this.textEditor.SelectedText.Length > 0;
             IDataObject iData = Clipboard.GetDataObject();
             // Paste is enabled only when the clipboard holds text.
             this.MenuItem_Paste.Enabled = iData != null && iData.GetDataPresent(DataFormats.Text);
@@ -1275,7 +1275,7 @@ namespace Yanma
             {
                 // The setting is in seconds and Interval is in milliseconds, so a keep time of 300
                 // gives an interval of 300000.
-                this._passwordTimer.Interval = (double)(config.PasswordKeepingTime * (decimal)1000);
+                this._passwordTimer.Interval = (double)(config.PasswordKeepingTime * 1000);
                 this._passwordTimer.Start();
             }
         }
@@ -1495,7 +1495,7 @@ namespace Yanma
                     Encoding code = Encoding.GetEncoding(Settings.Instance.CodePage);
                     // 65001 is the UTF-8 code page. Encoding.GetEncoding(65001) writes a byte
                     // order mark, so an explicit UTF8Encoding(false) is used to leave it out.
-                    if (Settings.Instance.CodePage == 65001)
+                    if (Settings.Instance.CodePage == (int)StringCode.Utf8N)
                     {
                         // UTF8の場合はBOMなしで保存する
                         code = new UTF8Encoding(false);
@@ -2062,7 +2062,7 @@ namespace Yanma
                     {
                         // The index wraps around. With 3 matches, Next from index 2 goes to 0 and
                         // Prev from index 0 goes to 2.
-                        index = ((index + 1) >= (int)nodeResultRoot.Nodes.Count) ? 0 : index + 1;
+                        index = ((index + 1) >= nodeResultRoot.Nodes.Count) ? 0 : index + 1;
                     }
                     else
                     {

@@ -176,10 +176,10 @@ namespace Yanma
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
 			// Both Ctrl+V and Shift+Insert go through this path.
-			if ((((int)keyData & (int)Keys.Control) == (int)Keys.Control &&
-				((int)keyData & (int)Keys.KeyCode) == (int)Keys.V) ||
-				(((int)keyData & (int)Keys.Shift) == (int)Keys.Shift &&
-				((int)keyData & (int)Keys.KeyCode) == (int)Keys.Insert))
+			if (((keyData & Keys.Control) == Keys.Control &&
+				(keyData & Keys.KeyCode) == Keys.V) ||
+				((keyData & Keys.Shift) == Keys.Shift &&
+				(keyData & Keys.KeyCode) == Keys.Insert))
 			{
 
 				// Clipboard content with no text, or empty text, is dropped and the key is reported as

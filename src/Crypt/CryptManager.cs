@@ -54,7 +54,6 @@ namespace Yanma.Crypt
 
         public void ResetPassword()
         {
-            _md5key = null;
             _md5key = new byte[16];
             PASSWORD = false;
         }
@@ -67,7 +66,6 @@ namespace Yanma.Crypt
             _blowFish.IV = Encoding.UTF8.GetBytes(INIT_VECTOR);
             byte[] res = _blowFish.Encrypt_CBC(data);
             res.CopyTo(data, 0);
-            res = null;
             return true;
         }
 
@@ -79,7 +77,6 @@ namespace Yanma.Crypt
             _blowFish.IV = Encoding.UTF8.GetBytes(INIT_VECTOR);
             byte[] res = _blowFish.Decrypt_CBC(data);
             res.CopyTo(data, 0);
-            res = null;
             return true;
         }
 
@@ -128,7 +125,7 @@ namespace Yanma.Crypt
 
         public byte[] DecryptData(byte[] fileData)
         {
-            if (fileData == null || fileData.Length < 8) return null;
+            if (fileData == null || fileData.Length < HEADER_SIZE) return null;
             byte[] result = null;
 
             //ヘッダー(バージョン)の取得
@@ -144,7 +141,7 @@ namespace Yanma.Crypt
 
                 UInt32 srcSize = (UInt32)(fileData.Length - HEADER_SIZE);
                 result = new byte[srcSize];
-                Buffer.BlockCopy(fileData, 8, result, 0, (Int32)srcSize);
+                Buffer.BlockCopy(fileData, (Int32)HEADER_SIZE, result, 0, (Int32)srcSize);
                 //復号
                 if (this.Decrypt(result) == true)
                 {
@@ -157,7 +154,6 @@ namespace Yanma.Crypt
                     {
                         if (result[8 + i] != hash[i])
                         {
-                            result = null;
                             return null;
                         }
                     }
@@ -169,7 +165,6 @@ namespace Yanma.Crypt
                 }
                 else
                 {
-                    result = null;
                     return null;
                 }
             }
